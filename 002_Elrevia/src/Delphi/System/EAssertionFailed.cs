@@ -1,7 +1,7 @@
 namespace Elrevia.Delphi.System
 {
     using System;
-    using System.Runtime.InteropServices;
+    using global::System.Runtime.InteropServices;
 
     public class EAssertionFailed : global::System.Exception
     {
@@ -30,7 +30,7 @@ namespace Elrevia.Delphi.System
 
         [global::System.CLSCompliantAttribute(false)]
         [global::System.Runtime.InteropServices.ComVisible(false)]
-        public class MetaClass : d
+        public class MetaClass : TMetaClass
         {
             public static EAssertionFailed.MetaClass Instance;
 

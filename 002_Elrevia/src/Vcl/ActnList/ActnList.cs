@@ -17,6 +17,14 @@ namespace Elrevia.Vcl.ActnList
 	using Elrevia.Vcl.Controls;
 	using Elrevia.Vcl.Consts;
 
+	public class TAction
+	{
+	}
+
+	public class TBasicActionLink
+	{
+	}
+
 	public delegate Elrevia.Vcl.ActnList.TBasicActionLink RegisterActionsHandler(Elrevia.Vcl.ActnList.TAction Action);
 
 	public delegate void UnRegisterActionsHandler(Elrevia.Delphi.System.TMetaClass [] AActionClass);

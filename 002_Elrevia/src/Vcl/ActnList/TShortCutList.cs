@@ -46,6 +46,11 @@ namespace Elrevia.Vcl.ActnList
 			}
 		}
 
+		public Elrevia.Vcl.Classes.TShortCut GetShortCuts(int Index)
+		{
+			return (Elrevia.Vcl.Classes.TShortCut)this.get_Objects(Index);
+		}
+
 		static TShortCutList()
 		{
 			RuntimeHelpers.RunClassConstructor(typeof(Unit).TypeHandle);

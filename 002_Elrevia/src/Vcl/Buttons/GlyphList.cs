@@ -46,7 +46,7 @@ namespace Elrevia.Vcl.Buttons
       }
       // There is no list of this size yet, so create one and register it for later callers asking
       // for the same size.
-      Result = new Elrevia.Vcl.Buttons.TGlyphList(AWidth, AHeight, default(pe));
+      Result = new Elrevia.Vcl.Buttons.TGlyphList(AWidth, AHeight, default(Elrevia.Vcl.Graphics.TColor));
       this.GlyphLists.Add(Result);
       return Result;
     }
@@ -74,7 +74,7 @@ namespace Elrevia.Vcl.Buttons
 
     [System.Runtime.InteropServices.ComVisible(false)]
     [CLSCompliantAttribute(false)]
-    protected internal class TGlyphCacheClass : Elrevia.Delphi.System.d
+    protected internal class TGlyphCacheClass : Elrevia.Delphi.System.TMetaClass
     {
       public static Elrevia.Vcl.Buttons.TGlyphCache.TGlyphCacheClass Instance;
       public TGlyphCacheClass()
@@ -96,7 +96,7 @@ namespace Elrevia.Vcl.Buttons
     }
 
     [return: TAliasType(typeof(TClass))]
-    public Elrevia.Delphi.System.d ClassType()
+    public Elrevia.Delphi.System.TMetaClass ClassType()
     {
       return TObjectHelper.ClassType(this);
     }
@@ -112,7 +112,7 @@ namespace Elrevia.Vcl.Buttons
     }
 
     [return: TAliasType(typeof(TClass))]
-    public static Elrevia.Delphi.System.d ClassParent(TGlyphCache.TGlyphCacheClass Self)
+    public static Elrevia.Delphi.System.TMetaClass ClassParent(TGlyphCache.TGlyphCacheClass Self)
     {
       return TObjectHelper.ClassParent(Self);
     }
@@ -122,7 +122,7 @@ namespace Elrevia.Vcl.Buttons
       return TObjectHelper.ClassInfo(Self);
     }
 
-    public static bool InheritsFrom(TGlyphCache.TGlyphCacheClass Self, Elrevia.Delphi.System.d AClass)
+    public static bool InheritsFrom(TGlyphCache.TGlyphCacheClass Self, Elrevia.Delphi.System.TMetaClass AClass)
     {
       return TObjectHelper.InheritsFrom(Self, AClass);
     }
@@ -182,7 +182,7 @@ namespace Elrevia.Vcl.Buttons
       return Result;
     }
 
-    public TGlyphList(int AWidth, int AHeight, [System.Runtime.InteropServices.DefaultParameterValue(default(pe))] pe ABkColor) : 
+    public TGlyphList(int AWidth, int AHeight, [System.Runtime.InteropServices.DefaultParameterValue(default(Elrevia.Vcl.Graphics.TColor))] Elrevia.Vcl.Graphics.TColor ABkColor) : 
         base(AWidth, AHeight, 0)
     {
       this.Used = new Elrevia.Vcl.Classes.TBits();
@@ -253,7 +253,7 @@ namespace Elrevia.Vcl.Buttons
         RuntimeHelpers.RunClassConstructor(typeof(Elrevia.Vcl.Buttons.TGlyphList).TypeHandle);
       }
 
-      public override object __nac2c6e581de7d46666fbfc87(Int32 AWidth, Int32 AHeight, [System.Runtime.InteropServices.DefaultParameterValue(default(pe))] pe ABkColor)
+      public override object __nac2c6e581de7d46666fbfc87(Int32 AWidth, Int32 AHeight, [System.Runtime.InteropServices.DefaultParameterValue(default(Elrevia.Vcl.Graphics.TColor))] Elrevia.Vcl.Graphics.TColor ABkColor)
       {
         return new Elrevia.Vcl.Buttons.TGlyphList(AWidth, AHeight, ABkColor);
       }
