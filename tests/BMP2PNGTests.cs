@@ -7,19 +7,21 @@ using Xunit;
 
 public class BMP2PNGTests
 {
-    // Runs a program beside the tests as its users do: mono <program> <arguments>.
+    // Runs a program beside the tests as its users do: mono <program> <arguments>, with the
+    // MONO_IOMAP=all that WinForm's start command sets. It must end by itself.
     internal static int Run(string exe, params string[] args)
     {
         exe = Path.Combine(Path.GetDirectoryName(typeof(BMP2PNGTests).Assembly.Location), exe);
         var info = new ProcessStartInfo("mono", string.Join(" ", new[] { exe }.Concat(args).Select(a => "\"" + a + "\""))) { UseShellExecute = false };
+        info.EnvironmentVariables["MONO_IOMAP"] = "all";
         using (var process = Process.Start(info))
         {
-            process.WaitForExit();
+            Assert.True(process.WaitForExit(60000), exe + " did not end by itself");
             return process.ExitCode;
         }
     }
 
-    static string NewFolder()
+    internal static string NewFolder()
     {
         string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
         Directory.CreateDirectory(folder);

@@ -115,6 +115,7 @@ namespace WinForm
      ListBox1.Items.Add(EnumValue.Key.ToString() + "=" + EnumValue.Value.ToString());
     // Saving happens in the constructor, so it finishes before Load closes the form.
     SaveENVData(this, ref PnStr);
+    SaveENVData(this, ref a);
    }
   }
 
