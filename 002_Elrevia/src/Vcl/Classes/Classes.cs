@@ -49,7 +49,6 @@ namespace Elrevia.Vcl.Classes
     public object this[int Index]
     {
       get { return FItems[Index]; }
-      set { FItems[Index] = value; }
     }
 
     public int Add(object Item)
