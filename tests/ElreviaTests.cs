@@ -14,9 +14,7 @@ public class TextFileTests
 {
     static string NewPath(string name)
     {
-        string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
-        Directory.CreateDirectory(folder);
-        return Path.Combine(folder, name);
+        return Path.Combine(BMP2PNGTests.NewFolder(), name);
     }
 
     [Fact]
