@@ -21,14 +21,14 @@ public class WinFormTests
     }
 
     [Fact]
-    public void WritesNothingWithoutAnArgumentAndNothingIntoAMissingFolder()
+    public void WritesNothingWithoutAnArgumentAndFailsIntoAMissingFolder()
     {
         File.Delete(EnvData);
         Assert.Equal(0, BMP2PNGTests.Run("WinForm.exe"));
         Assert.False(File.Exists(EnvData));
 
         string missing = Path.Combine(BMP2PNGTests.NewFolder(), "missing");
-        Assert.Equal(0, BMP2PNGTests.Run("WinForm.exe", Path.Combine(missing, "out.txt")));
+        Assert.Equal(1, BMP2PNGTests.Run("WinForm.exe", Path.Combine(missing, "out.txt")));
         Assert.False(Directory.Exists(missing));
     }
 }

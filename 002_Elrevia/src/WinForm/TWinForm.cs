@@ -114,8 +114,9 @@ namespace WinForm
     while (EnumValue.MoveNext())
      ListBox1.Items.Add(EnumValue.Key.ToString() + "=" + EnumValue.Value.ToString());
     // Saving happens in the constructor, so it finishes before Load closes the form.
-    SaveENVData(this, ref PnStr);
-    SaveENVData(this, ref a);
+    // A failed save ends the program with exit code 1.
+    if (!SaveENVData(this, ref PnStr)) System.Environment.ExitCode = 1;
+    if (!SaveENVData(this, ref a)) System.Environment.ExitCode = 1;
    }
   }
 
@@ -150,14 +151,11 @@ namespace WinForm
       EnvTextFile.WriteWideString(SysUtils.IntToStr(i) + "  " + Self.ListBox1.Items[i].ToString(), 0).WriteLn();
       if (SystemHelper.IOResult() != 0) Result = false;
      }
-     // The temporary file only takes the final name after every line is written and the file is
-     // closed.
-     if (Result)
-     {
-      SystemHelper.CloseFile(EnvTextFile);
-      if (SystemHelper.IOResult() != 0) Result = false;
-      else if (SysUtils.RenameFile(EnvTextTempName, EnvTextName) == false) Result = false;
-     }
+     // The temporary file is always closed, and only takes the final name after every line is
+     // written and the file is closed.
+     SystemHelper.CloseFile(EnvTextFile);
+     if (SystemHelper.IOResult() != 0) Result = false;
+     else if (Result && SysUtils.RenameFile(EnvTextTempName, EnvTextName) == false) Result = false;
     }
    }
    if (Result) F = true;

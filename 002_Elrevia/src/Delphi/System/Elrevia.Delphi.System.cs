@@ -268,16 +268,9 @@ namespace Elrevia.Delphi.System
       InOut(() => F.Factory.Open(F, 55218));
     }
 
-    /// <summary>
-    /// Flushes the writer first, since the factory closes only the stream beneath it.
-    /// </summary>
     public static void CloseFile(Text F)
     {
-      InOut(() =>
-      {
-        if (F.Writer != null) F.Writer.Flush();
-        return F.Factory.Close(F);
-      });
+      InOut(() => F.Factory.Close(F));
     }
 
     public static int IOResult()

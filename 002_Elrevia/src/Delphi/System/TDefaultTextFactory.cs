@@ -58,7 +58,7 @@ namespace Elrevia.Delphi.System
   {
    // Either stream may be null, so Close can be called when nothing is open.
    if (t.Reader != null) ((global::System.IO.StreamReader)(object)t.Reader).BaseStream.Close();
-   if (t.Writer != null) ((global::System.IO.StreamWriter)(object)t.Writer).BaseStream.Close();
+   if (t.Writer != null) ((global::System.IO.StreamWriter)(object)t.Writer).Close();
    t.Reader = null;
    t.Writer = null;
    // Close always resets the mode to 55216 and reports 0.
