@@ -86,20 +86,18 @@ namespace WinForm
   public TWinForm()
   {
    InitializeComponent();
-   TGlobalCPPFiles a;
+   TGlobalCPPFiles GlobalFiles;
    // The trailing backslash lets file names be appended directly, e.g. C:\App\ + _EnvData.txt.
-   a.gPrgPath = (System.Windows.Forms.Application.StartupPath + @"\");
-   string EnvTextName;
-   EnvTextName = SysUtils.GetCurrentDir() + @"\";
-   ListBox1.Items.Add("ParamCount=" + SysUtils.IntToStr(Elrevia.Delphi.System.Unit.ParamCount()));
+   GlobalFiles.gPrgPath = System.Windows.Forms.Application.StartupPath + @"\";
+   string CurrentDir = SysUtils.GetCurrentDir() + @"\";
+   ListBox1.Items.Add("ParamCount=" + SysUtils.IntToStr(SystemHelper.ParamCount()));
    // With any other argument count, only the count is listed and nothing is saved.
-   if (Elrevia.Delphi.System.Unit.ParamCount() == 1)
+   if (SystemHelper.ParamCount() == 1)
    {
-    ListBox1.Items.Add("ParamStr[ParamCount]=" + Elrevia.Delphi.System.Unit.ParamStr(Elrevia.Delphi.System.Unit.ParamCount()));
-    String PnStr;
-    PnStr = Elrevia.Delphi.System.Unit.ParamStr(Elrevia.Delphi.System.Unit.ParamCount());
-    ListBox1.Items.Add("gPrgPath=" + a.gPrgPath);
-    ListBox1.Items.Add("vPrgPath=" + EnvTextName);
+    ListBox1.Items.Add("ParamStr[ParamCount]=" + SystemHelper.ParamStr(SystemHelper.ParamCount()));
+    String EnvTextName = SystemHelper.ParamStr(SystemHelper.ParamCount());
+    ListBox1.Items.Add("gPrgPath=" + GlobalFiles.gPrgPath);
+    ListBox1.Items.Add("vPrgPath=" + CurrentDir);
     ListBox1.Items.Add("get_CommonAppDataPath=" + System.Windows.Forms.Application.CommonAppDataPath);
     ListBox1.Items.Add("get_CompanyName=" + System.Windows.Forms.Application.CompanyName);
     ListBox1.Items.Add("get_ExecutablePath=" + System.Windows.Forms.Application.ExecutablePath);
@@ -109,14 +107,13 @@ namespace WinForm
     ListBox1.Items.Add("get_SafeTopLevelCaptionFormat=" + System.Windows.Forms.Application.SafeTopLevelCaptionFormat);
     ListBox1.Items.Add("get_StartupPath=" + System.Windows.Forms.Application.StartupPath);
     ListBox1.Items.Add("get_UserAppDataPath=" + System.Windows.Forms.Application.UserAppDataPath);
-    System.Collections.IDictionaryEnumerator EnumValue;
-    EnumValue = System.Environment.GetEnvironmentVariables().GetEnumerator();
+    System.Collections.IDictionaryEnumerator EnumValue = System.Environment.GetEnvironmentVariables().GetEnumerator();
     while (EnumValue.MoveNext())
      ListBox1.Items.Add(EnumValue.Key.ToString() + "=" + EnumValue.Value.ToString());
     // Saving happens in the constructor, so it finishes before Load closes the form.
     // A failed save ends the program with exit code 1.
-    if (!SaveENVData(this, ref PnStr)) System.Environment.ExitCode = 1;
-    if (!SaveENVData(this, ref a)) System.Environment.ExitCode = 1;
+    if (!SaveENVData(this, ref EnvTextName)) System.Environment.ExitCode = 1;
+    if (!SaveENVData(this, ref GlobalFiles)) System.Environment.ExitCode = 1;
    }
   }
 
@@ -125,13 +122,10 @@ namespace WinForm
   /// renames it to the path. Returns false if an old file cannot be deleted, a write fails, or the
   /// rename fails.
   /// </summary>
-  private static bool SaveENVData([System.Runtime.InteropServices.In] TWinForm Self, ref string EnvTextName)
+  private static bool SaveENVData(TWinForm Self, ref string EnvTextName)
   {
-   bool Result;
-   int i, Result0;
-   bool F;
-   F = false;
-   Result = true;
+   bool Result = true;
+   int i, LastIndex;
    Text EnvTextFile = null;
    string EnvTextTempName = EnvTextName + ".tmp";
    // DeleteFile returns 0 on failure. Both old files are removed first so the rename does not meet
@@ -145,8 +139,8 @@ namespace WinForm
     if (SystemHelper.IOResult() != 0) Result = false;
     else
     {
-     Result0 = Self.ListBox1.Items.Count - 1;
-     for (i = 0; i <= Result0; i += 1)
+     LastIndex = Self.ListBox1.Items.Count - 1;
+     for (i = 0; i <= LastIndex; i += 1)
      {
       EnvTextFile.WriteWideString(SysUtils.IntToStr(i) + "  " + Self.ListBox1.Items[i].ToString(), 0).WriteLn();
       if (SystemHelper.IOResult() != 0) Result = false;
@@ -158,8 +152,7 @@ namespace WinForm
      else if (Result && SysUtils.RenameFile(EnvTextTempName, EnvTextName) == false) Result = false;
     }
    }
-   if (Result) F = true;
-   return F;
+   return Result;
   }
      [System.Runtime.InteropServices.ComVisible(false)]
      [CLSCompliantAttribute(false)]
@@ -181,24 +174,19 @@ namespace WinForm
   /// Writes the same lines to _EnvData.txt in the program folder. Returns true whenever both old
   /// files were absent or deleted; the rename result does not change it.
   /// </summary>
-  private static bool SaveENVData([System.Runtime.InteropServices.In] TWinForm Self, [System.Runtime.InteropServices.In] ref TGlobalCPPFiles a)
+  private static bool SaveENVData(TWinForm Self, ref TGlobalCPPFiles GlobalFiles)
   {
-   bool Result;
-   int i, Result0;
-   System.IO.StreamWriter EnvTextFile = default(System.IO.StreamWriter);
-   Result = false;
-   bool F;
-   F = true;
-   string EnvPath = a.gPrgPath + "_EnvData.txt";
-   string EnvTextTempName = a.gPrgPath + "_EnvData.tmp";
-   if (SysUtils.FileExists(EnvPath) && Windows.DeleteFile(EnvPath) == 0) F = false;
-   if (SysUtils.FileExists(EnvTextTempName) && Windows.DeleteFile(EnvTextTempName) == 0) F = false;
-   if (F)
+   int i, LastIndex;
+   bool Result = true;
+   string EnvPath = GlobalFiles.gPrgPath + "_EnvData.txt";
+   string EnvTextTempName = GlobalFiles.gPrgPath + "_EnvData.tmp";
+   if (SysUtils.FileExists(EnvPath) && Windows.DeleteFile(EnvPath) == 0) Result = false;
+   if (SysUtils.FileExists(EnvTextTempName) && Windows.DeleteFile(EnvTextTempName) == 0) Result = false;
+   if (Result)
    {
-    System.IO.FileInfo FileInfo1 = new System.IO.FileInfo(EnvTextTempName);
-    EnvTextFile = FileInfo1.CreateText();
-    Result0 = Self.ListBox1.Items.Count - 1;
-    for (i = 0; i <= Result0; i += 1)
+    System.IO.StreamWriter EnvTextFile = new System.IO.FileInfo(EnvTextTempName).CreateText();
+    LastIndex = Self.ListBox1.Items.Count - 1;
+    for (i = 0; i <= LastIndex; i += 1)
     {
      EnvTextFile.Write(SysUtils.IntToStr(i) + "  " + Self.ListBox1.Items[i].ToString());
      EnvTextFile.Write(System.Environment.NewLine);
@@ -207,7 +195,6 @@ namespace WinForm
     EnvTextFile.Close();
     SysUtils.RenameFile(EnvTextTempName, EnvPath);
    }
-   if (F) Result = true;
    return Result;
   }
  }
