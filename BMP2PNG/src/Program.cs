@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
-using System.Linq;
 
 namespace BMP2PNG
 {
@@ -11,7 +10,7 @@ namespace BMP2PNG
         static void Main(string[] args)
         {
             // Any other argument count exits silently with no message.
-            if (args.Count() == 1)
+            if (args.Length == 1)
             {
                 string inputPath = args[0];
                 using (Bitmap original = new Bitmap(inputPath))

@@ -30,8 +30,6 @@ namespace Elrevia.Delphi.System
   #region ITextDeviceFactory Members
   public int Open(Text t, ushort Mode)
   {
-   int Result;
-   Result = 0;
    // Open acts only when t.Mode minus 55217 is at most 2. Otherwise no stream is made and 0 is
    // still returned.
    if ((t.Mode - 55217) <= 2)
@@ -46,19 +44,19 @@ namespace Elrevia.Delphi.System
     {
      // Any mode containing all bits of 55218 opens a writer. Only 55219 appends; other writer
      // modes truncate the file.
-     t.Writer = new global::System.IO.StreamWriter(t.Filename, ((Mode == 55219) ? (true) : (false)));
+     t.Writer = new global::System.IO.StreamWriter(t.Filename, Mode == 55219);
      t.Reader = null;
     }
-    // Result never changes here, so the new mode is stored even when no stream was opened.
-    if (Result == 0) t.Mode = Mode;
+    // The new mode is stored even when no stream was opened.
+    t.Mode = Mode;
    }
-   return Result;
+   return 0;
   }
   public int Close(Text t)
   {
    // Either stream may be null, so Close can be called when nothing is open.
-   if (t.Reader != null) ((global::System.IO.StreamReader)(object)t.Reader).BaseStream.Close();
-   if (t.Writer != null) ((global::System.IO.StreamWriter)(object)t.Writer).Close();
+   if (t.Reader != null) ((global::System.IO.StreamReader)t.Reader).BaseStream.Close();
+   if (t.Writer != null) t.Writer.Close();
    t.Reader = null;
    t.Writer = null;
    // Close always resets the mode to 55216 and reports 0.

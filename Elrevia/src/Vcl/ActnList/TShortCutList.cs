@@ -62,10 +62,10 @@ namespace Elrevia.Vcl.ActnList
 
 		public override System.Int32 Add([System.Runtime.InteropServices.InAttribute()] System.String S)
 		{
-			int index = base.Add((System.String)(S));
+			int index = base.Add(S);
 			// Store the shortcut parsed from S as the object at the index base.Add returned, so
 			// the text and its shortcut stay paired at the same position.
-			this.set_Objects(index, (object)(Elrevia.Vcl.Menus.Unit.TextToShortCut(S)));
+			this.set_Objects(index, Elrevia.Vcl.Menus.Unit.TextToShortCut(S));
 			return index;
 		}
 

@@ -168,9 +168,8 @@ namespace Elrevia.Vcl.Buttons
     internal int FCount;
     internal int AllocateIndex()
     {
-      int Result = 0;
       // OpenBit returns the first clear bit, or Size when every bit is set.
-      Result = this.Used.OpenBit();
+      int Result = this.Used.OpenBit();
       // With no free slot, append a blank image and grow Used to cover it. For example, with Size
       // 3 and all bits set, OpenBit gives 3, Add gives 3 and Size becomes 4.
       if (Result >= this.Used.Size)
@@ -205,8 +204,7 @@ namespace Elrevia.Vcl.Buttons
 
     public Int32 AddMasked(Elrevia.Vcl.Graphics.TBitmap Image, Elrevia.Vcl.Graphics.TColor MaskColor)
     {
-      Int32 Result = 0;
-      Result = this.AllocateIndex();
+      Int32 Result = this.AllocateIndex();
       // Overwrites the slot's image, whether the slot is new or reused.
       this.ReplaceMasked(Result, Image, MaskColor);
       this.FCount++;
